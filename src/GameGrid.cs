@@ -12,8 +12,7 @@ namespace GJ20215_BecauseZombies
         public string[,] TileCells;
 
         /// <summary>
-        /// Repeated empty entries weight the draw: of the eleven reachable slots, seven yield no
-        /// item.
+        /// Repeated empty entries weight the draw: of the twelve slots, seven yield no item.
         /// </summary>
         private string[] InventoryStrings = 
         {
@@ -66,47 +65,48 @@ namespace GJ20215_BecauseZombies
             TriggerCells = new string[h, w];
             TileCells = new string[h, w];
 
+            System.Random rnd = new System.Random(System.DateTime.Now.Millisecond);
             for (int r = 0; r < h; r++)
             {
-                // A new Random per row seeded by the clock millisecond; rows built within the same
-                // millisecond get identical contents.
-                System.Random rnd = new System.Random(System.DateTime.Now.Millisecond);
                 for(int c = 0; c < w; c++)
                 {
-                    // Random.Next(n) excludes n, and n is Length-1 here, so the last entry of each
-                    // table is never picked ("HTH", the final enemy slot, the final trigger slot).
-                    int j = rnd.Next(InventoryTypeCount-1);
-                    int k = rnd.Next(EnemyTypeCount-1);
-                    int l = rnd.Next(TriggerTypeCount-1);
+                    int j = rnd.Next(InventoryTypeCount);
+                    int k = rnd.Next(EnemyTypeCount);
+                    int l = rnd.Next(TriggerTypeCount);
                     
                     EnemyCells[r, c] = EnemyStrings[k];
                     InventoryCells[r, c] = InventoryStrings[j];
                     TriggerCells[r, c] = TriggerStrings[l];
 
-                    GameGridCells[r, c] = new GameGridCell(r, c , EnemyCells[r,c] , InventoryCells[r,c] , TriggerCells [r , c]);
-                    GameGridCells[r, c].Texture = GridTextures[0];
-                    // Only "SGN_AMMO" gets an inventory texture, from texts[1]; texts needs at
-                    // least two entries.
-                    switch(InventoryCells[r, c])
-                    {
-                        case "SGN_AMMO":
-                            GameGridCells[r, c].InventoryTexture = texts[1];
-                            break;
-                        
-                        case "MGN_AMMO":
-                            break;
-                        
-                        case "SGN":
-                            break;
-                        
-                        case "MGN":
-                            break;
-                        
-                        case "HTH":
-                            break;
-                        
-                    }
+                    BuildCell(r, c);
                 }
+            }
+        }
+
+        private void BuildCell(int r, int c)
+        {
+            GameGridCells[r, c] = new GameGridCell(r, c , EnemyCells[r,c] , InventoryCells[r,c] , TriggerCells [r , c]);
+            GameGridCells[r, c].Texture = GridTextures[0];
+            // Only "SGN_AMMO" gets an inventory texture, from texts[1]; texts needs at
+            // least two entries.
+            switch(InventoryCells[r, c])
+            {
+                case "SGN_AMMO":
+                    GameGridCells[r, c].InventoryTexture = GridTextures[1];
+                    break;
+                
+                case "MGN_AMMO":
+                    break;
+                
+                case "SGN":
+                    break;
+                
+                case "MGN":
+                    break;
+                
+                case "HTH":
+                    break;
+                
             }
         }
         public GameGrid(Texture2D[] texts , int w , int h , string[,] ecs , string[,] ivs , string[,]tcs , string[,]tlcs)
@@ -115,13 +115,19 @@ namespace GJ20215_BecauseZombies
             GridHeight = h;
             GridTextures = texts;
 
-            // This constructor allocates [w, h], the opposite order from the random constructor,
-            // and leaves every cell null.
-            GameGridCells = new GameGridCell[w, h];
+            GameGridCells = new GameGridCell[h, w];
             EnemyCells = ecs;
             InventoryCells = ivs;
             TriggerCells = tcs;
             TileCells = tlcs;
+
+            for (int r = 0; r < h; r++)
+            {
+                for (int c = 0; c < w; c++)
+                {
+                    BuildCell(r, c);
+                }
+            }
 
         }
     }

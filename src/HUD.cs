@@ -37,11 +37,15 @@ namespace GJ20215_BecauseZombies
 
 
         /// <summary>
-        /// Enemy dots are drawn before the grid and player dot, each in its own Begin/End batch, so
-        /// the grid texture drawn afterwards lands on top of them.
+        /// The grid texture is drawn first; the enemy dots, each in its own Begin/End batch, and the
+        /// player dot land on top of it.
         /// </summary>
         public void Draw(List<Player> Players, List<Entity> Enemies)
         {
+
+            ManagerSpriteBatch.Begin();
+            ManagerSpriteBatch.Draw(GridTexture, new Rectangle(Position.X, Position.Y, Dimensions.X, Dimensions.Y), Color.White);
+            ManagerSpriteBatch.End();
 
             Vect2D[] EnemPositions = new Vect2D[Enemies.Count];
 
@@ -67,7 +71,6 @@ namespace GJ20215_BecauseZombies
             // The player dot's corner sits at the centre, e.g. a 100x80 map at (10,10) gives
             // (60,50).
             ManagerSpriteBatch.Draw(PlayerDot, new Rectangle(Position.X + Dimensions.X / 2, Position.Y + Dimensions.Y / 2, 5, 5), Color.Red);
-            ManagerSpriteBatch.Draw(GridTexture, new Rectangle(Position.X, Position.Y, Dimensions.X, Dimensions.Y), Color.White);
             ManagerSpriteBatch.End();
 
         }

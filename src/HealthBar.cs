@@ -31,9 +31,7 @@ namespace GJ20215_BecauseZombies
 
 
             RenderingSpriteBatch.Begin();
-            // Both coordinates come from Position.X, so the backdrop's top edge follows X rather
-            // than Y.
-            RenderingSpriteBatch.Draw(Texture, new Rectangle(Position.X, Position.X, Dimensions.X, Dimensions.Y), Color.White);
+            RenderingSpriteBatch.Draw(Texture, new Rectangle(Position.X, Position.Y, Dimensions.X, Dimensions.Y), Color.White);
             // The fill starts one pixel inside the backdrop; negative health gives a negative
             // width.
             RenderingSpriteBatch.Draw(AdditionalTextures[2], new Rectangle(Position.X + 1, Position.Y + 1, ARGB*MonitoredPlayer.Health, 21), Color.White);
