@@ -45,10 +45,9 @@ namespace GJ20215_BecauseZombies
         
         public GameGrid(Texture2D[] texts)
         {
-            int w = new System.Random(System.DateTime.Now.Millisecond).Next(30 , 50);
-            // Both Randoms use the same millisecond seed within one call, so w and h usually come
-            // from the same first draw.
-            int h = new System.Random(System.DateTime.Now.Millisecond).Next(30 , 100);
+            System.Random rnd = new System.Random(System.DateTime.Now.Millisecond);
+            int w = rnd.Next(30 , 50);
+            int h = rnd.Next(30 , 100);
             GridWidth = w;
             GridHeight = h;
 
@@ -65,7 +64,6 @@ namespace GJ20215_BecauseZombies
             TriggerCells = new string[h, w];
             TileCells = new string[h, w];
 
-            System.Random rnd = new System.Random(System.DateTime.Now.Millisecond);
             for (int r = 0; r < h; r++)
             {
                 for(int c = 0; c < w; c++)

@@ -21,10 +21,9 @@ namespace GJ20215_BecauseZombies
             
         }
         /// <summary>
-        /// Cell position is 32 pixels per step; r (the row) feeds the first base argument and c the
-        /// second.
+        /// Cell position is 32 pixels per step; c (the column) gives X and r (the row) gives Y.
         /// </summary>
-        public GameGridCell(int r , int c , string e , string i , string t) : base (32*r , 32*c , 32 , 32)
+        public GameGridCell(int r , int c , string e , string i , string t) : base (32*c , 32*r , 32 , 32)
         {
             Enemy = e;
             Inventory = i;

@@ -83,7 +83,7 @@ public class GameTests
             for (int c = 0; c < grid.GridWidth; c++)
             {
                 GameGridCell cell = grid.GameGridCells[r, c];
-                Assert.Equal((32 * r, 32 * c), (cell.Position.X, cell.Position.Y));
+                Assert.Equal((32 * c, 32 * r), (cell.Position.X, cell.Position.Y));
                 Assert.Same(texts[0], cell.Texture);
                 Assert.Same(grid.InventoryCells[r, c] == "SGN_AMMO" ? texts[1] : null, cell.InventoryTexture);
             }
@@ -110,7 +110,7 @@ public class GameTests
             for (int c = 0; c < 3; c++)
             {
                 GameGridCell cell = grid.GameGridCells[r, c];
-                Assert.Equal((32 * r, 32 * c, inventory[r, c]), (cell.Position.X, cell.Position.Y, cell.Inventory));
+                Assert.Equal((32 * c, 32 * r, inventory[r, c]), (cell.Position.X, cell.Position.Y, cell.Inventory));
                 Assert.Same(texts[0], cell.Texture);
                 Assert.Same(inventory[r, c] == "SGN_AMMO" ? texts[1] : null, cell.InventoryTexture);
             }
