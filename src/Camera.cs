@@ -3,8 +3,8 @@ namespace GJ20215_BecauseZombies
     class Camera
     {
         private Vect2D Position;
-        private Vect2D HighWithstraints;
-        private Vect2D LowWithstraints;
+        private Vect2D HighConstraints;
+        private Vect2D LowConstraints;
 
         private float Zoom;
 
@@ -17,11 +17,11 @@ namespace GJ20215_BecauseZombies
             Position.X = 0;
             Position.Y = 0;
 
-            LowWithstraints.X = 0;
-            LowWithstraints.Y = 0;
+            LowConstraints.X = 0;
+            LowConstraints.Y = 0;
 
-            HighWithstraints.X = 0;
-            HighWithstraints.Y = 0;
+            HighConstraints.X = 0;
+            HighConstraints.Y = 0;
 
             Zoom = 1.0f;
 
