@@ -26,7 +26,7 @@ namespace GJ20215_BecauseZombies
         internal void Draw()
         {
             // Each health point is two pixels wide, so health 50 fills 100 pixels.
-            int ARGB = 2;
+            int PixelsPerHealthPoint = 2;
 
 
 
@@ -34,7 +34,7 @@ namespace GJ20215_BecauseZombies
             RenderingSpriteBatch.Draw(Texture, new Rectangle(Position.X, Position.Y, Dimensions.X, Dimensions.Y), Color.White);
             // The fill starts one pixel inside the backdrop; negative health gives a negative
             // width.
-            RenderingSpriteBatch.Draw(AdditionalTextures[2], new Rectangle(Position.X + 1, Position.Y + 1, ARGB*MonitoredPlayer.Health, 21), Color.White);
+            RenderingSpriteBatch.Draw(AdditionalTextures[2], new Rectangle(Position.X + 1, Position.Y + 1, PixelsPerHealthPoint*MonitoredPlayer.Health, 21), Color.White);
             RenderingSpriteBatch.End();
 
 
